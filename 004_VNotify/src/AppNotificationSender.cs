@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -18,6 +19,11 @@ namespace VNotify
         /// </summary>
         private AppNotification currentNotification = new AppNotification();
         private object notificationSendLock = new object();
+
+        /// <summary>
+        /// The appSettings key VNotifyServiceUrl points the sender at another address than the service's own.
+        /// </summary>
+        private static readonly string ServiceUrl = ConfigurationManager.AppSettings["VNotifyServiceUrl"];
 
         #region IAppNotificationSender Members
 
@@ -88,7 +94,7 @@ namespace VNotify
                 };
 
                 // POST to the uploader actions in the API used to trigger subsequent notifications.
-                HttpWebRequest newHttpRequest = WebRequest.Create(notificationServiceUri.Uri) as HttpWebRequest;
+                HttpWebRequest newHttpRequest = WebRequest.Create(String.IsNullOrEmpty(ServiceUrl) ? notificationServiceUri.Uri : new Uri(ServiceUrl)) as HttpWebRequest;
 
                 newHttpRequest.Method = "POST";
                 newHttpRequest.ContentType = "application/x-www-form-urlencoded";
