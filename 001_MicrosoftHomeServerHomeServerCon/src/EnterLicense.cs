@@ -5,7 +5,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
     using NLog;
     using NLog.Config;
     using NLog.Targets;
-    using RemoteNotification.Common;
+    using global::RemoteNotification.Common;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -92,20 +92,20 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
             Sender sender = new Sender(settings, serviceName);
 
-            NotificationMessage notificationMessage = new NotificationMessage(MESSAGE_TYPE.CUSTOM);
+            NotificationMessage notificationMessage = new NotificationMessage(MESSAGE_TYPE.Test);
             try
             {
 
                 // Summary recipients get a full report marked as a test. The report is built after
                 // refreshing client backup data. Its format follows the recipient's reportType,
                 // and anything not HTML gets text.
-                if (recipient.recipientType == RecipientType.RemoteSummary)
+                if (recipient.recipientType == RecipientType.Report)
                 {
                     clientBackupManager.Update();
 
                     notificationMessage.subject = "TEST Report for " + Environment.MachineName;
 
-                    if (recipient.reportType == ReportType.HTML)
+                    if (recipient.reportType == ReportType.Html)
                     {
                         string text = Util.GenerateHtmlReportBody(settings, remoteNotificationManager, clientBackupManager, licenseManager, true);
                         notificationMessage.body = text;
@@ -116,20 +116,20 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                         notificationMessage.body = text;
                     }
                 }
-                else if (recipient.recipientType == RecipientType.CSFAgent)
+                else if (recipient.recipientType == RecipientType.GrowlForWindows)
                 {
-                    // CSFAgent and Twitter recipients get an empty subject, while the remaining
+                    // GrowlForWindows and Twitter recipients get an empty subject, while the remaining
                     // types carry "TEST:" in the subject.
                     notificationMessage.subject = "";
                     notificationMessage.body = "This is a test message from the Remote Notification Service on " + Environment.MachineName;
                 }
-                else if (recipient.recipientType == RecipientType.NSFAgent)
+                else if (recipient.recipientType == RecipientType.SMS)
                 {
                     notificationMessage.subject = "TEST: Remote Notification test message";
                     notificationMessage.body = "This is a test message from the Remote Notification Service on " + Environment.MachineName;
                 }
 
-                else  if (recipient.recipientType == RecipientType.Pushover)
+                else  if (recipient.recipientType == RecipientType.Push)
                 {
                     notificationMessage.subject = "TEST: Remote Notification test message";
                     notificationMessage.body = "This is a test message from the Remote Notification Service on " + Environment.MachineName;
@@ -815,7 +815,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                 // Lite mode applies only to the Unregistered status. The check runs before the
                 // dialog, using an empty recipient, to decide whether another recipient may be
                 // added at all.
-                bool liteMode = licenseManager.status == LicenseStatus.Unregistered;
+                bool liteMode = licenseManager.status == LicenseStatus.Lite;
                 if (liteMode && !EnforceLiteMode(new global::RemoteNotification.Common.Recipient()))
                 {
                     MessageBox.Show("Remote Notification is not registered and is currently operating in Lite Mode." + Environment.NewLine +
@@ -849,7 +849,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
                 List<string> filterList = remoteNotificationManager.GetAllFiltersByRecipient(recipient.id);
 
-                bool liteMode = licenseManager.status == LicenseStatus.Unregistered;
+                bool liteMode = licenseManager.status == LicenseStatus.Lite;
                 DateTime[] schedule = remoteNotificationManager.GetScheduleByRecipient(recipient.id);
 
                 using (AddEditRecipient addEditRecipient = new AddEditRecipient(remoteNotificationManager.GetAllActiveRecipients(), liteMode, recipient, filterList, schedule[0], schedule[1], services))
@@ -862,16 +862,16 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                     }
 
                     // In lite mode the limit is checked after editing and applies only to enabled
-                    // recipients. RemoteSummary and CSFAgent types are exempt from the limit.
-                    if (liteMode && !EnforceLiteMode(recipient) && addEditRecipient.recipient.enabled && addEditRecipient.recipient.recipientType != RecipientType.RemoteSummary && addEditRecipient.recipient.recipientType != RecipientType.CSFAgent)
+                    // recipients. Report and GrowlForWindows types are exempt from the limit.
+                    if (liteMode && !EnforceLiteMode(recipient) && addEditRecipient.recipient.enabled && addEditRecipient.recipient.recipientType != RecipientType.Report && addEditRecipient.recipient.recipientType != RecipientType.GrowlForWindows)
                     {
                         MessageBox.Show("Remote Notification is not registered and is currently operating in Lite Mode." + Environment.NewLine +
                             "Lite Mode only supports a single Enabled email recipient. Please register Remote Notification to unlock all features.");
                         return;
                     }
                     // Notification history is cleared when a recipient is changed into a
-                    // RemoteSummary.
-                    if (addEditRecipient.recipient.recipientType != recipient.recipientType && addEditRecipient.recipient.recipientType == RecipientType.RemoteSummary)
+                    // Report.
+                    if (addEditRecipient.recipient.recipientType != recipient.recipientType && addEditRecipient.recipient.recipientType == RecipientType.Report)
                     {
                         // This must run before UpdateRecipient so the old records are gone before
                         // the new type is stored.

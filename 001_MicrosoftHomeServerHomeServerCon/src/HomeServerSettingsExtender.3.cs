@@ -7,7 +7,6 @@ using System.IO;
 using System.Drawing;
 using NLog;
 using Microsoft.HomeServer.Extensibility;
-using Microsoft.HomeServer.ServerProxy;
 using RemoteNotification.Common;
 using System.Collections.Generic;
 using System.Globalization;
@@ -165,7 +164,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             {
                 RegisteredEmailLabel.Text = licenseManager.licenseInfo.email;
             }
-            if (licenseManager.status == LicenseStatus.Invalid)
+            if (licenseManager.status == LicenseStatus.Lite)
             {
                 // An invalid license shows no date at all.
                 RegisteredDateLabel.Text = "";
@@ -201,8 +200,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             }
         }
         /// <summary>
-        /// Returns true only when every enabled recipient other than selectedRecipient is Growl or
-        /// Snarl, so the selected one can be the sole enabled recipient of another type. With no
+        /// Returns true only when every enabled recipient other than selectedRecipient is GrowlForWindows or
+        /// Report, so the selected one can be the sole enabled recipient of another type. With no
         /// active recipients it returns true.
         /// </summary>
         private bool EnforceLiteMode(Recipient selectedRecipient)
@@ -210,7 +209,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             List<Recipient> currentRecipients = remoteNotificationManager.GetAllActiveRecipients();
             foreach (Recipient rec in currentRecipients)
             {
-                if (rec.recipientType != RecipientType.Growl && rec.recipientType != RecipientType.Snarl && rec.enabled == true)
+                if (rec.recipientType != RecipientType.GrowlForWindows && rec.recipientType != RecipientType.Report && rec.enabled == true)
                 {
                     if (rec.id != selectedRecipient.id)
                     {
@@ -416,7 +415,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
         {
             // The lite mode dialog is shown at most once per control instance, and only when the
             // panel becomes visible with an invalid license.
-            if (licenseManager.status == LicenseStatus.Invalid && liteModeAlertDisplayed == false && RemoteNotificationSettingsPanel.Visible == true)
+            if (licenseManager.status == LicenseStatus.Lite && liteModeAlertDisplayed == false && RemoteNotificationSettingsPanel.Visible == true)
             {
                 using (LiteModeDialog litemodealert = new LiteModeDialog(services))
                 {

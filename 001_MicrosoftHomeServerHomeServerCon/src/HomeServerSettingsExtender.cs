@@ -31,6 +31,17 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
 		private static NLog.Logger logger;
 
+		static string serviceName = "Remote Notification";
+		static Guid settingsGUID = new Guid("{7F5ED6F7-5482-49ca-A610-60D8FCF4A5AA}");
+		static Guid AppFolderGuid = new Guid("{00979F7B-36E8-4121-8B80-C399B161DFD9}");
+		internal static String registrationURL = "http://www.product-site.example";
+		static string dbFilename = "RemoteNotificationDB.db";
+		static string helpLink = "http://www.product-site.example/documentation";
+		// Base address of the update site that serves SMTPPresets.xml; appSettings "UpdateSiteURL".
+		static readonly string updateURL = System.Configuration.ConfigurationManager.AppSettings["UpdateSiteURL"] ?? "http://www.product-site.example";
+		// Install folder holding SMTPPresets.xml and web.config.
+		static string pfilesPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\Remote Notification\\";
+
         private LicensingManager licenseManager;
 
 		private IConsoleServices services;

@@ -82,6 +82,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             remoteNotificationManager = RemoteNotificationManagerSQLite.GetInstance(applicationFolder.Path + "\\" + dbFilename);
             // The toolbar shows the stored history count instead of the designer default.
             NumHistoryItemsToolStripTextBox.Text = remoteNotificationManager.GetSettingValue("numHistoryItemsDisplayed");
+            // The host reports notification changes from now on, so the active list follows them.
+            WHS.RegisterForNotifications(this);
 
             logger.Debug("Finished creating Console tab");
         }
@@ -127,6 +129,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             String                  helpLinkText
             )
         {
+            // The host calls from its own thread; the tab's controls are updated on theirs.
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(() => NotificationChanged(UniqueID, Type, Severity, IsSuppressed, textHeader, textDescription, helpFilename, helpSection, helpLinkText)));
+                return;
+            }
             // The list is rebuilt only while its page is showing. Other pages pick up changes when
             // they are selected or refreshed.
             if (NotificationsTabControl.SelectedTab.Name == "ActiveNotificationsPage" && NotificationsTabControl.Visible)
@@ -513,7 +521,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
         private void LicenseStatusLabel_Click(object sender, EventArgs e)
         {
             // Clicking the label opens the registration site unless a licence is registered.
-            if (licenseManager.status != LicenseStatus.LicenseRegistered)
+            if (licenseManager.status != LicenseStatus.Registered)
             {
                 services.OpenUrl(registrationURL);
             }
@@ -523,15 +531,15 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
         {
             // These checks are independent. A status matching none of them leaves the label text
             // unchanged.
-            if (licenseManager.status == LicenseStatus.LiteVersion)
+            if (licenseManager.status == LicenseStatus.Lite)
             {
                 LicenseStatusLabel.Text = "Unregistered Lite License";
             }
-            if (licenseManager.status == LicenseStatus.Unregistered)
+            if (licenseManager.status == LicenseStatus.Trial)
             {
                 LicenseStatusLabel.Text = "Unregistered Trial License expires in " + licenseManager.GetTrialDaysRemaining().ToString() + " days";
             }
-            if (licenseManager.status == LicenseStatus.LicenseRegistered)
+            if (licenseManager.status == LicenseStatus.Registered)
             {
                 LicenseStatusLabel.Text = "Registered to " + licenseManager.licenseInfo.name;
             }

@@ -12,7 +12,7 @@ using NLog;
 
 namespace RemoteNotification.Common
 {
-    public class RemoteNotificationManagerSQLite : RemoteNotificationManager
+    public class RemoteNotificationManagerSQLite : IBackupConfigurationContext
     {
         #region Constructor / Destructor
 
@@ -378,6 +378,22 @@ namespace RemoteNotification.Common
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@id", DbType.Int32, filterID));
 
             _sqLiteDB.ExecuteNonQuery(sqlCommand);
+        }
+
+        /// <summary>
+        /// Gets all filters of all recipients.
+        /// </summary>
+        /// <returns></returns>
+        public List<string> GetAllFilters()
+        {
+            List<string> filters = new List<string>();
+
+            DataTable results = _sqLiteDB.ExecuteQuery(new SQLiteCommand(@"select filter from Filters"));
+
+            for (int i = 0; i < results.Rows.Count; i++)
+                filters.Add(GetStringValueFromTable(results.Rows[i][0]));
+
+            return filters;
         }
 
         /// <summary>
@@ -1430,11 +1446,37 @@ namespace RemoteNotification.Common
                 CreateSetting("ClientNotificationPermenance", "Cooldown");
                 CreateSetting("PurgeNotificationHistoryDays", "45");
                 CreateSetting("EmailClientReportLaunchReportCenterAllowed", "true");
+                CreateTabSettings();
             }
             catch(Exception ex)
             {
                 Logger.ErrorException("", ex);
             }
+        }
+
+        /// <summary>
+        /// Settings that the tabs, the reports and the update check read or update but that
+        /// UpdateSettingValue cannot create. int.Parse and DateTime.Parse need a value in each.
+        /// </summary>
+        private void CreateTabSettings()
+        {
+            CreateSetting("currentVersion", currentVersionOfProgram.ToString());
+            CreateSetting("currentReleaseDate", File.GetLastWriteTime(typeof(RemoteNotificationManagerSQLite).Assembly.Location).Date.ToString(CultureInfo.InvariantCulture));
+            CreateSetting("homepageURL", "http://www.product-site.example");
+            CreateSetting("currentlyAtInstallGrp", "false");
+            CreateSetting("transitionMessage", "");
+            CreateSetting("numHistoryItemsDisplayed", "50");
+            CreateSetting("hideSuppressedNotifications", "0");
+            CreateSetting("reportsHideGoogleCharts", "0");
+            CreateSetting("systemStatisticsDiskGraphEnable", "false");
+            CreateSetting("MacAlertsEnabled", "0");
+            CreateSetting("clientWarnThreshold", "3");
+            CreateSetting("clientErrorThreshold", "7");
+            CreateSetting("updateAvailable", "0");
+            CreateSetting("updateVersion", currentVersionOfProgram.ToString());
+            CreateSetting("updateDate", DateTime.MinValue.ToString(CultureInfo.InvariantCulture));
+            CreateSetting("updateMessage", "");
+            CreateSetting("updateLink", "");
         }
 
         public int PurgeMessageHistory(int daysOlderThan)
@@ -1558,11 +1600,19 @@ namespace RemoteNotification.Common
             sqlCommand = new SQLiteCommand(@"alter table Recipients add column pushFriendlyName text");
             _sqLiteDB.ExecuteNonQuery(sqlCommand);
 
+            // Recipients from before push get a pushType, since RecipientsFromDataTable cannot
+            // parse a NULL one.
+            sqlCommand = new SQLiteCommand(@"update Recipients set pushType = @pushType where pushType is null");
+            sqlCommand.Parameters.Add(CreateSQLiteParameter("@pushType", DbType.String, PushType.Push.ToString()));
+            _sqLiteDB.ExecuteNonQuery(sqlCommand);
+
             // The isExcluded column is used by DeleteAllExcludedRecipients and
             // AddNotifiedRecipient. A database upgraded from 1.4.0 has no such column until this
             // step runs.
             sqlCommand = new SQLiteCommand(@"alter table NotifiedRecipients add column isExcluded boolean");
             _sqLiteDB.ExecuteNonQuery(sqlCommand);
+
+            CreateTabSettings();
 
             UpdateSettingValue("SchemaVersion", currentVersionOfProgram.ToString());
             Logger.Info("Finished updating to schema version 1.5.2.1");
@@ -1575,6 +1625,49 @@ namespace RemoteNotification.Common
         #region Variables / Constants
 
         private SQLiteDB _sqLiteDB;
+
+        /// <summary>
+        /// Pass phrase of the recipients' stored secrets (EncDec).
+        /// </summary>
+        private const string ENCRYPTION_KEY = "RemoteNotification-{00979F7B-36E8-4121-8B80-C399B161DFD9}";
+
+        // Columns are read by position: each table lists them in the order its ...FromDataTable
+        // reads them, with the upgrade steps' columns last in the order the steps add them.
+        private const string CREATE_SETTINGS_TABLE = @"create table Settings(settingName text primary key, settingValue text)";
+
+        private const string CREATE_RECIPIENTS_TABLE = @"create table Recipients(id integer primary key autoincrement,
+                        enabled boolean, recipientType text, reportType text, emailAddress text, getsErrors boolean,
+                        getsWarnings boolean, getsSuppressed boolean, isDeleted boolean, notificationScheduleEnabled boolean,
+                        TwitterAccessKey text, TwitterAccessSecret text, TwitterScreenName text, TwitterUseDirectMessage boolean,
+                        TwitterDirectMessageRecipient text, GrowlForWindowsHostname text, GrowlForWindowsPassword text,
+                        GrowlForWindowsPort integer, pushAPIKey text, pushType text, pushFriendlyName text)";
+
+        // clearTime is text that an unset (NULL) value replaces with the DateTime.MinValue text
+        // GetActiveNotifications selects; Convert.ToDateTime reads it back as DateTime.MinValue.
+        private const string CREATE_NOTIFICATIONS_TABLE = @"create table Notifications(id integer primary key autoincrement,
+                        uniqueID text, type text, severity text, textHeader text, textDescription text, isSuppressed integer,
+                        createTime datetime, clearTime text not null on conflict replace default '1/1/0001 12:00:00 AM',
+                        isCleared boolean)";
+
+        private const string CREATE_CLIENTSTATUSES_TABLE = @"create table ClientStatuses(clientID text primary key,
+                        resultCode integer, backupCompleteDate datetime, OSVersion text, dateOfLatestWarning datetime,
+                        hostName text, dateLastUpdated datetime)";
+
+        private const string CREATE_CLIENT_NOTIFICATIONS_TABLE = @"create table ClientNotifications(clientID text primary key,
+                        notificationSeverity text, isActive boolean, isSuppressed boolean)";
+
+        private const string CREATE_FILTERS_TABLE = @"create table Filters(id integer primary key autoincrement,
+                        recipientID integer, filter text)";
+
+        private const string CREATE_SCHEDULE_TABLES = @"create table Schedules(id integer primary key autoincrement,
+                        recipientID integer, start datetime, end datetime)";
+
+        private const string CREATE_NOTIFIED_RECIPIENTS_TABLE = @"create table NotifiedRecipients(notificationID integer,
+                        recipientID integer, isExcluded boolean)";
+
+        private const string CREATE_MESSAGE_HISTORY_TABLE = @"create table MessageHistory(id integer primary key autoincrement,
+                        subject text, body text, messageType text, emailAddress text, recipientType text, severity text,
+                        sendTime datetime, isSuccess boolean, errorText text, recipientID integer, notificationID integer)";
 
         private static RemoteNotificationManagerSQLite RemoteNotificationManagerSQLite_Instance;
 

@@ -49,9 +49,10 @@ namespace RemoteNotification.Common
             lock (syncLock)
             {
                 this.BeginTransaction();
-                try
+                // The adapter disposes cmd with itself, so the catch that logs cmd runs inside it.
+                using (SQLiteDataAdapter comm = new SQLiteDataAdapter())
                 {
-                    using (SQLiteDataAdapter comm = new SQLiteDataAdapter())
+                    try
                     {
                         comm.SelectCommand = cmd;  // *** this is a workaround, see http://sqlite.phxsoftware.com/forums/t/1288.aspx - it is probably not a proper way to run updates/inserts
                         // The command is rebound to this instance's connection and transaction, so
@@ -59,20 +60,20 @@ namespace RemoteNotification.Common
                         cmd.Connection = this.currentTransaction.Connection;
                         cmd.Transaction = this.currentTransaction;
                         affectedRows = cmd.ExecuteNonQuery();
-                    }
 
-                    this.EndTransaction();
+                        this.EndTransaction();
                     
-                }
-                catch (System.Exception ex)
-                {
-                    logger.ErrorException("ERROR in non-query operation: ", ex);
-                    logger.Debug("disposing SQLiteDB - parameter Count={0}; query={1}", cmd.Parameters.Count, cmd.CommandText);
-                    foreach (SQLiteParameter p in cmd.Parameters)
-                    {
-                        logger.Debug("  parameter value: {0}", p.Value);
                     }
-                    this.RollbackTransaction();
+                    catch (System.Exception ex)
+                    {
+                        logger.ErrorException("ERROR in non-query operation: ", ex);
+                        logger.Debug("disposing SQLiteDB - parameter Count={0}; query={1}", cmd.Parameters.Count, cmd.CommandText);
+                        foreach (SQLiteParameter p in cmd.Parameters)
+                        {
+                            logger.Debug("  parameter value: {0}", p.Value);
+                        }
+                        this.RollbackTransaction();
+                    }
                 }
             }
 

@@ -88,7 +88,8 @@ namespace RemoteNotification.Common
             {
                 logger.ErrorException("error while trying to send message", ex);
                 history.isSuccess = false;
-                history.errorText = ex.Message;
+                // The type name leads, as the settings tab tells argument and SMTP failures apart by it.
+                history.errorText = ex.GetType().Name + ": " + ex.Message;
             }
             // The send time is stamped after the attempt, for both success and failure, using
             // local time.

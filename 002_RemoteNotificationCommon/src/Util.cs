@@ -346,12 +346,12 @@ namespace RemoteNotification.Common
             {
                 // Only Warning and Error severities are counted. Other severities are included in
                 // the total notification count but in neither bucket.
-                if (notification.severity == WHS_Notification_Severity.Warning)
+                if (notification.severity == WHS_Notification_Severity.WHS_WARNING)
                 {
                     warnCount++;
                     if (notification.isSuppressed == 1) { warnSupCount++; }
                 }
-                else if (notification.severity == WHS_Notification_Severity.Error)
+                else if (notification.severity == WHS_Notification_Severity.WHS_ERROR)
                 {
                     errorCount++;
                     if (notification.isSuppressed == 1) { errorSupCount++; }
@@ -542,7 +542,7 @@ namespace RemoteNotification.Common
 			int count = 0;
 			foreach (Notification notification in dbnotifications)
 			{
-				if (notification.severity == WHS_Notification_Severity.Error)
+				if (notification.severity == WHS_Notification_Severity.WHS_ERROR)
 				{
 					// Suppressed notifications are hidden only when the setting asks for it. They
 					// still count in the totals above.
@@ -566,7 +566,7 @@ namespace RemoteNotification.Common
 			count = 0;
 			foreach (Notification notification in dbnotifications)
 			{
-				if (notification.severity == WHS_Notification_Severity.Warning)
+				if (notification.severity == WHS_Notification_Severity.WHS_WARNING)
 				{
 					if (settings.reportsHideSuppressed && notification.isSuppressed == 1)
 					{
@@ -729,12 +729,12 @@ namespace RemoteNotification.Common
             int errorSupCount = 0;
             foreach (Notification notification in dbnotifications)
             {
-                if (notification.severity == WHS_Notification_Severity.Warning)
+                if (notification.severity == WHS_Notification_Severity.WHS_WARNING)
                 {
                     warnCount++;
                     if (notification.isSuppressed == 1) { warnSupCount++; }
                 }
-                else if (notification.severity == WHS_Notification_Severity.Error)
+                else if (notification.severity == WHS_Notification_Severity.WHS_ERROR)
                 {
                     errorCount++;
                     if (notification.isSuppressed == 1) { errorSupCount++; }
@@ -1048,7 +1048,7 @@ namespace RemoteNotification.Common
 			builder.AppendLine("<tr><td colspan=\"3\" nowrap><font face=\"arial\" size=\"2\" ><b><u>Errors</u></b></font></td></tr>");
 			foreach (Notification notification in dbnotifications)
 			{
-				if (notification.severity == WHS_Notification_Severity.Error)
+				if (notification.severity == WHS_Notification_Severity.WHS_ERROR)
 				{
 					if (settings.reportsHideSuppressed && notification.isSuppressed == 1)
 					{
@@ -1067,7 +1067,7 @@ namespace RemoteNotification.Common
 			builder.AppendLine("<tr><td colspan=\"3\" nowrap><font face=\"arial\" size=\"2\" ><b><u>Warnings</u></b></font></td></tr>");
 			foreach (Notification notification in dbnotifications)
 			{
-				if (notification.severity == WHS_Notification_Severity.Warning)
+				if (notification.severity == WHS_Notification_Severity.WHS_WARNING)
 				{
 					if (settings.reportsHideSuppressed && notification.isSuppressed == 1)
 					{
@@ -1349,20 +1349,20 @@ namespace RemoteNotification.Common
         /// Get friendly description of severity
         /// </summary>
         /// <param name="severity">WHS_Notification_Severity</param>
-        /// <returns>Error/Warning/Information/Unknown</returns>
+        /// <returns>ERROR/WARNING/Information/INVALID, the texts the console tab compares</returns>
 		public static string GetFriendlySeverity(WHS_Notification_Severity severity)
 		{
 			// Any value not listed below maps to "none".
 			switch (severity)
 			{
-				case WHS_Notification_Severity.Error:
-					return "Error";
-				case WHS_Notification_Severity.Warning:
-					return "Warning";
-				case WHS_Notification_Severity.Informational:
+				case WHS_Notification_Severity.WHS_ERROR:
+					return "ERROR";
+				case WHS_Notification_Severity.WHS_WARNING:
+					return "WARNING";
+				case WHS_Notification_Severity.WHS_INFO:
 					return "Information";
-				case WHS_Notification_Severity.Unknown:
-					return "Unknown";
+				case WHS_Notification_Severity.WHS_INVALID:
+					return "INVALID";
 				default:
 					return "none";
 			}

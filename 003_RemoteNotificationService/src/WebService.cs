@@ -50,11 +50,11 @@ namespace RemoteNotification.Service {
     public XmlElement GetActiveNotifications() {
       try {
         // Check license, go in lite mode if expired
-        if (licenseManager.status == LicenseStatus.TRIAL ||
-            licenseManager.status == LicenseStatus.VALID) {
+        if (licenseManager.status == LicenseStatus.Trial ||
+            licenseManager.status == LicenseStatus.Registered) {
           return GenerateNotificationsXML(remoteNotificationManager.GetActiveNotifications());
 
-        } else if (licenseManager.status == LicenseStatus.EXPIRED) {
+        } else if (licenseManager.status == LicenseStatus.Lite) {
           return GenerateLiteModeXml();
         }
       } catch (Exception e) {
@@ -66,8 +66,8 @@ namespace RemoteNotification.Service {
     public void PostStatus(ClientStatusJson status) {
       try {
         // Check license, only accept the status when in trial or valid
-        if (licenseManager.status == LicenseStatus.TRIAL ||
-            licenseManager.status == LicenseStatus.VALID) {
+        if (licenseManager.status == LicenseStatus.Trial ||
+            licenseManager.status == LicenseStatus.Registered) {
           ClientStatus clientStatus = new ClientStatus(status.ClientID, 
                                                        status.ResultCode, 
                                                        Convert.ToDateTime(status.BackupCompleteDate),
