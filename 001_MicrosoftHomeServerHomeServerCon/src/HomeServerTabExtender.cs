@@ -183,8 +183,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             fileTarget.Layout = "${longdate} ${level} :  ${message} ${exception:format=tostring}";
             // Logs roll over daily, and at most nine numbered archives are kept besides the
             // current file.
-            fileTarget.ArchiveEvery = NLog.Targets.FileTarget.ArchiveEveryMode.Day;
-            fileTarget.ArchiveNumbering = NLog.Targets.FileTarget.ArchiveNumberingMode.Rolling;
+            fileTarget.ArchiveEvery = NLog.Targets.FileArchivePeriod.Day;
+            fileTarget.ArchiveNumbering = NLog.Targets.ArchiveNumberingMode.Rolling;
             fileTarget.ArchiveFileName = logPath + "RemoteNotificationConsoleTab.{#}.log";
             fileTarget.MaxArchiveFiles = 9;
             // The file rule accepts Debug, but the global threshold below caps output at Info

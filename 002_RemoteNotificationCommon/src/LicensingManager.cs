@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.HomeServer.SDK.Interop.v1;
@@ -40,18 +39,10 @@ namespace RemoteNotification.Common
 
         public LicensingManager()
         {
+            // The same application folder the tabs open (and Util.CreateDebugFile zips from).
             WHSInfoClass WHS = new WHSInfoClass();
             WHS.Init(serviceName + " Licensing");
-            IApplicationFolder applicationFolder;
-            try
-            {
-                applicationFolder = WHS.GetApplicationFolder(AppFolderGuid);
-            }
-            catch (COMException)
-            {
-                applicationFolder = WHS.CreateApplicationFolder(AppFolderGuid, serviceName);
-            }
-            licenseFile = applicationFolder.Path + "\\" + licenseFilename;
+            licenseFile = Util.GetApplicationFolder(WHS, AppFolderGuid, serviceName).Path + "\\" + licenseFilename;
         }
 
         /// <summary>

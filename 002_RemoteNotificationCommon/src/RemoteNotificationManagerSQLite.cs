@@ -198,7 +198,8 @@ namespace RemoteNotification.Common
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@isSuppressed", DbType.Int16, notification.isSuppressed));
 
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@createTime", DbType.DateTime, notification.createTime));
-            // An uncleared notification whose clearTime is DateTime.MinValue is stored as NULL.
+            // An uncleared notification whose clearTime is DateTime.MinValue is bound as NULL, which
+            // the Notifications schema stores as the text GetActiveNotifications selects.
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@clearTime", DbType.DateTime, notification.clearTime));
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@isCleared", DbType.Boolean, notification.isCleared));
 
@@ -333,9 +334,9 @@ namespace RemoteNotification.Common
             const string sql = @"delete from Notifications where createTime < date(@dateRange);";
             SQLiteCommand sqlCommand = new SQLiteCommand(sql);
 
-            // The modifier text is built from the day count, for example 45 gives "-45 day". A
-            // negative count gives a positive modifier such as "3 day".
-            sqlCommand.Parameters.Add(CreateSQLiteParameter("@dateRange", DbType.String, (daysOlderThan * -1) + " day"));
+            // The date that many days before today, for example 45 gives the day 45 days ago; rows
+            // created before that day go. (A modifier alone, such as "-45 day", is no date to SQLite.)
+            sqlCommand.Parameters.Add(CreateSQLiteParameter("@dateRange", DbType.String, DateTime.Now.AddDays(-daysOlderThan).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
 
             int result = _sqLiteDB.ExecuteNonQuery(sqlCommand);
             return result;
@@ -1484,9 +1485,9 @@ namespace RemoteNotification.Common
             const string sql = @"delete from MessageHistory where sendTime < date(@dateRange);";
             SQLiteCommand sqlCommand = new SQLiteCommand(sql);
 
-            // Same modifier rule as PurgeNotificationHistory: 5 gives "-5 day". The return value
-            // is the number of rows deleted.
-            sqlCommand.Parameters.Add(CreateSQLiteParameter("@dateRange", DbType.String, (daysOlderThan * -1) + " day"));
+            // Same date rule as PurgeNotificationHistory: 5 gives the day 5 days ago. The return
+            // value is the number of rows deleted.
+            sqlCommand.Parameters.Add(CreateSQLiteParameter("@dateRange", DbType.String, DateTime.Now.AddDays(-daysOlderThan).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)));
 
             return _sqLiteDB.ExecuteNonQuery(sqlCommand);
         }

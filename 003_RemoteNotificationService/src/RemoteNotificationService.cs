@@ -64,14 +64,14 @@ namespace RemoteNotification.Service {
       logger.Info("Web service listening at {0}", webServiceAddress);
 
       WHS.RegisterForNotifications(this);
+      cycleTimer = new Timer(delegate { RunCycle(); }, null, CycleInterval(), CycleInterval());
 
-      // The settings file is applicationFolder.Path + "\\Settings.XML", as Settings.Load reads it.
+      // The settings file is applicationFolder.Path + "\\Settings.XML", as Settings.Load reads it; where a
+      // backslash is no separator, that whole path is one name in the current directory, hence the "*".
       string settingsFile = Path.GetFullPath(applicationFolder.Path + "\\Settings.XML");
-      settingsWatcher = new FileSystemWatcher(Path.GetDirectoryName(settingsFile), Path.GetFileName(settingsFile));
+      settingsWatcher = new FileSystemWatcher(Path.GetDirectoryName(settingsFile), "*Settings.XML");
       settingsWatcher.Changed += new FileSystemEventHandler(settingsWatcher_Changed);
       settingsWatcher.EnableRaisingEvents = true;
-
-      cycleTimer = new Timer(delegate { RunCycle(); }, null, CycleInterval(), CycleInterval());
     }
 
     protected override void OnStop() {
@@ -86,7 +86,7 @@ namespace RemoteNotification.Service {
       logger.Debug("Notification changed: {0}", UniqueID);
       lock (cycleLock) {
         try {
-          CheckNotifications();
+          CheckNotifications(false);
         } catch (Exception ex) {
           logger.ErrorException("Error forwarding notifications: ", ex);
         }
@@ -118,7 +118,7 @@ namespace RemoteNotification.Service {
         try {
           licenseManager.Initialize();
           CheckClients();
-          CheckNotifications();
+          CheckNotifications(true);
           SendDailyReport();
           PurgeHistory();
           CheckForUpdate();
@@ -130,9 +130,10 @@ namespace RemoteNotification.Service {
 
     /// <summary>
     /// Brings the store in line with what the host and the clients report now: new notifications
-    /// are stored, changed ones updated, the others cleared; then the recipients are told.
+    /// are stored, changed ones updated, the others cleared; then the recipients are told. With
+    /// weighHeldBack (each cycle), recipients held back before are weighed again.
     /// </summary>
-    private void CheckNotifications() {
+    private void CheckNotifications(bool weighHeldBack) {
       if (!settings.serviceEnabled)
         return;
 
@@ -169,8 +170,8 @@ namespace RemoteNotification.Service {
             remoteNotificationManager.UpdateNotification(notification);
           }
         }
-        // Recipients held back before are weighed again, with the notification as it is now.
-        remoteNotificationManager.DeleteAllExcludedRecipients(notification.id);
+        if (weighHeldBack)
+          remoteNotificationManager.DeleteAllExcludedRecipients(notification.id);
         foreach (Recipient recipient in remoteNotificationManager.GetAllEnabledUnNotifiedRecipients(notification.id)) {
           if (recipient.recipientType == RecipientType.Report)
             continue;

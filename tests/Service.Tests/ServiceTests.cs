@@ -24,10 +24,11 @@ namespace Service.Tests
         public readonly TestService Service = new TestService();
         public readonly SmtpListener Smtp = new SmtpListener(18603);
         public readonly RemoteNotificationManagerSQLite Store;
+        readonly string dir;
 
         public ServiceFixture()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "Service.Tests." + Guid.NewGuid().ToString("N"));
+            dir = Path.Combine(Path.GetTempPath(), "Service.Tests." + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Directory.SetCurrentDirectory(dir);
             Settings settings = new Settings();
@@ -43,6 +44,8 @@ namespace Service.Tests
         {
             Service.Halt();
             Smtp.Dispose();
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(dir, true);
         }
     }
 
