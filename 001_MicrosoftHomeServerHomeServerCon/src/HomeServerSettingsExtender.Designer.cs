@@ -258,6 +258,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.RecipientsGroupBox.Controls.Add(this.RecipientTestButton);
             this.RecipientsGroupBox.Controls.Add(this.SendSampleProgressBar);
             this.RecipientsGroupBox.Controls.Add(this.SendSampleStatusLabel);
+            this.RecipientsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.RecipientsGroupBox.Location = new System.Drawing.Point(8, 8);
             this.RecipientsGroupBox.Name = "RecipientsGroupBox";
             this.RecipientsGroupBox.Size = new System.Drawing.Size(456, 440);
@@ -339,6 +340,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.SenderGroupBox.Controls.Add(this.SenderNameTextBox);
             this.SenderGroupBox.Controls.Add(this.SenderEmailLabel);
             this.SenderGroupBox.Controls.Add(this.SenderEmailTextBox);
+            this.SenderGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.SenderGroupBox.Location = new System.Drawing.Point(8, 8);
             this.SenderGroupBox.Name = "SenderGroupBox";
             this.SenderGroupBox.Size = new System.Drawing.Size(456, 80);
@@ -385,6 +387,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.SMTPServerGroupBox.Controls.Add(this.SMTPUseSSLCheckbox);
             this.SMTPServerGroupBox.Controls.Add(this.SMTPUseAuthCheckbox);
             this.SMTPServerGroupBox.Controls.Add(this.SMTPAuthGroupBox);
+            this.SMTPServerGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.SMTPServerGroupBox.Location = new System.Drawing.Point(8, 94);
             this.SMTPServerGroupBox.Name = "SMTPServerGroupBox";
             this.SMTPServerGroupBox.Size = new System.Drawing.Size(456, 260);
@@ -517,6 +520,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.GeneralSettingsGroupBox.Controls.Add(this.ServiceEnabledCheckBox);
             this.GeneralSettingsGroupBox.Controls.Add(this.AutoUpdatesCheckBox);
             this.GeneralSettingsGroupBox.Controls.Add(this.HideSuppressedCheckbox);
+            this.GeneralSettingsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.GeneralSettingsGroupBox.Location = new System.Drawing.Point(8, 8);
             this.GeneralSettingsGroupBox.Name = "GeneralSettingsGroupBox";
             this.GeneralSettingsGroupBox.Size = new System.Drawing.Size(456, 96);
@@ -552,6 +556,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.propertyPageGroupBox1.Controls.Add(this.RSSAuthCheckBox);
             this.propertyPageGroupBox1.Controls.Add(this.RSSWebsiteInternalLinkLabel);
             this.propertyPageGroupBox1.Controls.Add(this.RSSWebsiteExternalLinkLabel);
+            this.propertyPageGroupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.propertyPageGroupBox1.Location = new System.Drawing.Point(8, 110);
             this.propertyPageGroupBox1.Name = "propertyPageGroupBox1";
             this.propertyPageGroupBox1.Size = new System.Drawing.Size(456, 110);
@@ -599,6 +604,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.ReportsGroupBox.Controls.Add(this.ReportsFreeDiskPercentWarnNumericUpDown);
             this.ReportsGroupBox.Controls.Add(this.ReportsFreeDiskPercentErrorLabel);
             this.ReportsGroupBox.Controls.Add(this.ReportsFreeDiskPercentErrorNumericUpDown);
+            this.ReportsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ReportsGroupBox.Location = new System.Drawing.Point(8, 226);
             this.ReportsGroupBox.Name = "ReportsGroupBox";
             this.ReportsGroupBox.Size = new System.Drawing.Size(456, 170);
@@ -671,6 +677,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.AboutGroupBox.Controls.Add(this.AboutReleaseDateLabel);
             this.AboutGroupBox.Controls.Add(this.AboutCopyrightLinkLabel);
             this.AboutGroupBox.Controls.Add(this.DocumentationSupportLinkLabel);
+            this.AboutGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.AboutGroupBox.Location = new System.Drawing.Point(8, 8);
             this.AboutGroupBox.Name = "AboutGroupBox";
             this.AboutGroupBox.Size = new System.Drawing.Size(456, 120);
@@ -702,7 +709,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.AboutCopyrightLinkLabel.AutoSize = true;
             this.AboutCopyrightLinkLabel.Location = new System.Drawing.Point(52, 66);
             this.AboutCopyrightLinkLabel.Name = "AboutCopyrightLinkLabel";
-            this.AboutCopyrightLinkLabel.Text = "Copyright Norlato (www.norlato.com)";
+            this.AboutCopyrightLinkLabel.Text = "Copyright and web site";
             this.AboutCopyrightLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.AboutCopyrightLinkLabel_LinkClicked);
             // 
             // DocumentationSupportLinkLabel
@@ -720,6 +727,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.SoftwareUpdateStatusGroupBox.Controls.Add(this.SoftwareUpdateDateLabel);
             this.SoftwareUpdateStatusGroupBox.Controls.Add(this.SoftwareUpdateMessageLabel);
             this.SoftwareUpdateStatusGroupBox.Controls.Add(this.SoftwareUpdateDownloadButton);
+            this.SoftwareUpdateStatusGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.SoftwareUpdateStatusGroupBox.Location = new System.Drawing.Point(8, 134);
             this.SoftwareUpdateStatusGroupBox.Name = "SoftwareUpdateStatusGroupBox";
             this.SoftwareUpdateStatusGroupBox.Size = new System.Drawing.Size(456, 150);
@@ -774,6 +782,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.LicenseGroupBox.Controls.Add(this.RegisteredDateLabel);
             this.LicenseGroupBox.Controls.Add(this.GetLicenseLinkLabel);
             this.LicenseGroupBox.Controls.Add(this.EnterLicenseButton);
+            this.LicenseGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.LicenseGroupBox.Location = new System.Drawing.Point(8, 290);
             this.LicenseGroupBox.Name = "LicenseGroupBox";
             this.LicenseGroupBox.Size = new System.Drawing.Size(456, 120);
@@ -829,6 +838,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.AdvancedGroupBox.Controls.Add(this.DeleteEverythinglDescriptionLabel);
             this.AdvancedGroupBox.Controls.Add(this.wizardPageFieldLabel1);
             this.AdvancedGroupBox.Controls.Add(this.CreateDebugFileButton);
+            this.AdvancedGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.AdvancedGroupBox.Location = new System.Drawing.Point(8, 8);
             this.AdvancedGroupBox.Name = "AdvancedGroupBox";
             this.AdvancedGroupBox.Size = new System.Drawing.Size(456, 280);
@@ -924,6 +934,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             // 
             this.ServiceGroupBox.Controls.Add(this.ServiceLabel);
             this.ServiceGroupBox.Controls.Add(this.StartServiceButton);
+            this.ServiceGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ServiceGroupBox.Location = new System.Drawing.Point(8, 294);
             this.ServiceGroupBox.Name = "ServiceGroupBox";
             this.ServiceGroupBox.Size = new System.Drawing.Size(456, 80);
@@ -947,6 +958,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             // MacSettingsGroupBox
             // 
             this.MacSettingsGroupBox.Controls.Add(this.MacAlertsEnabledCheckBox);
+            this.MacSettingsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.MacSettingsGroupBox.Location = new System.Drawing.Point(8, 8);
             this.MacSettingsGroupBox.Name = "MacSettingsGroupBox";
             this.MacSettingsGroupBox.Size = new System.Drawing.Size(456, 56);
@@ -967,6 +979,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             this.MacClientHealthNotificationThresholdsGroupBox.Controls.Add(this.MacWarnThresholdNumericUpDown);
             this.MacClientHealthNotificationThresholdsGroupBox.Controls.Add(this.MacCriticalLabel);
             this.MacClientHealthNotificationThresholdsGroupBox.Controls.Add(this.MacErrorThresholdNumericUpDown);
+            this.MacClientHealthNotificationThresholdsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.MacClientHealthNotificationThresholdsGroupBox.Location = new System.Drawing.Point(8, 70);
             this.MacClientHealthNotificationThresholdsGroupBox.Name = "MacClientHealthNotificationThresholdsGroupBox";
             this.MacClientHealthNotificationThresholdsGroupBox.Size = new System.Drawing.Size(456, 112);
@@ -1016,6 +1029,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             // 
             this.MacResetClientsGroupBox.Controls.Add(this.wizardPageFieldLabel2);
             this.MacResetClientsGroupBox.Controls.Add(this.MacPurgeButton);
+            this.MacResetClientsGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.MacResetClientsGroupBox.Location = new System.Drawing.Point(8, 188);
             this.MacResetClientsGroupBox.Name = "MacResetClientsGroupBox";
             this.MacResetClientsGroupBox.Size = new System.Drawing.Size(456, 64);

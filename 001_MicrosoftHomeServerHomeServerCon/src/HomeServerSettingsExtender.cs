@@ -40,7 +40,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 		// Base address of the update site that serves SMTPPresets.xml; appSettings "UpdateSiteURL".
 		static readonly string updateURL = System.Configuration.ConfigurationManager.AppSettings["UpdateSiteURL"] ?? "http://www.product-site.example";
 		// Install folder holding SMTPPresets.xml and web.config.
-		static string pfilesPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\Remote Notification\\";
+		static string pfilesPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "Remote Notification") + Path.DirectorySeparatorChar;
 
         private LicensingManager licenseManager;
 

@@ -129,10 +129,14 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             String                  helpLinkText
             )
         {
-            // The host calls from its own thread; the tab's controls are updated on theirs.
+            // The host calls from its own thread; the tab's controls are updated on theirs. A tab not
+            // shown yet (or closed) has nothing to update: Load fills the lists.
             if (InvokeRequired)
             {
-                BeginInvoke(new Action(() => NotificationChanged(UniqueID, Type, Severity, IsSuppressed, textHeader, textDescription, helpFilename, helpSection, helpLinkText)));
+                if (IsHandleCreated)
+                {
+                    BeginInvoke(new Action(() => NotificationChanged(UniqueID, Type, Severity, IsSuppressed, textHeader, textDescription, helpFilename, helpSection, helpLinkText)));
+                }
                 return;
             }
             // The list is rebuilt only while its page is showing. Other pages pick up changes when

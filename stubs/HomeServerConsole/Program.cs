@@ -21,6 +21,8 @@ namespace HomeServerConsole
         static void Main()
         {
             Application.EnableVisualStyles();
+            // An add-in's failure in an event is printed; the console goes on.
+            Application.ThreadException += (s, e) => Console.WriteLine(e.Exception);
             Application.Run(new ConsoleForm());
         }
     }
@@ -34,7 +36,7 @@ namespace HomeServerConsole
         public ConsoleForm()
         {
             Text = "Windows Home Server Console";
-            ClientSize = new Size(1000, 640);
+            ClientSize = new Size(1120, 720);
             Button settingsButton = new Button { Text = "Settings", Dock = DockStyle.Top };
             settingsButton.Click += (s, e) => OpenSettings(Guid.Empty);
             Controls.Add(tabs);

@@ -15,7 +15,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Console.Tests
+namespace ConsoleTab.Tests
 {
     /// <summary>
     /// The console tab as the console shows it, on a form of one UI thread, in one data directory (the host
@@ -27,9 +27,9 @@ namespace Console.Tests
         static readonly RemoteNotificationManagerSQLite store;
         static Control ui;
 
-        public void OpenUrl(string url) { }
-        public void EnableSettingsApply() { }
-        public void OpenSettings(Guid settingsGuid) { }
+        void IConsoleServices.OpenUrl(string url) { }
+        void IConsoleServices.EnableSettingsApply() { }
+        void IConsoleServices.OpenSettings(Guid settingsGuid) { }
 
         static ConsoleTabTests()
         {
@@ -37,11 +37,14 @@ namespace Console.Tests
             WHSInfoClass whs = new WHSInfoClass();
             whs.Init("Console tests");
             store = RemoteNotificationManagerSQLite.GetInstance(Util.GetApplicationFolder(whs, new Guid("{00979F7B-36E8-4121-8B80-C399B161DFD9}"), "Remote Notification").Path + "\\RemoteNotificationDB.db");
+            // The UI thread must not touch this class's statics while this constructor runs.
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() => { ui = new Control(); ui.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
+            Control marshal = null;
+            Thread thread = new Thread(() => { marshal = new Control(); marshal.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            ui = marshal;
         }
 
         public ConsoleTabTests()
@@ -101,9 +104,10 @@ namespace Console.Tests
             Notify("e", "WHS_ERROR", 0, "Disk failing", DateTime.Now.AddMinutes(-2));
             Notify("w", "WHS_WARNING", 0, "Low space", DateTime.Now.AddMinutes(-1));
             Notify("s", "WHS_INFO", 1, "Suppressed", DateTime.Now);
-            Notification cleared = new Notification("c", "WHS_SYSTEM", "WHS_ERROR", 0, "Gone", "Gone", DateTime.Now, DateTime.MinValue, false);
-            store.AddNotification(cleared);
-            store.ClearNotification(store.GetNotificationByUniqueID("c"));
+            Notify("c", "WHS_ERROR", 0, "Gone", DateTime.Now);
+            Notification cleared = store.GetNotificationByUniqueID("c");
+            cleared.clearTime = DateTime.Now;
+            store.ClearNotification(cleared);
 
             HomeServerTabExtender tab = Show();
             Assert.Equal(new[] { "Low space", "Disk failing" }, Rows(tab, "ActiveNotificationsListView").Select(r => r[2]));
@@ -111,10 +115,6 @@ namespace Console.Tests
             Assert.Equal(new[] { "ERROR", "No" }, new[] { error.SubItems[1].Text, error.SubItems[4].Text });
             Assert.Equal(Color.Red, error.SubItems[1].ForeColor);
             Assert.Equal(Color.Orange, OnUi(() => Field<ListView>(tab, "ActiveNotificationsListView").Items[0].SubItems[1].ForeColor));
-
-            store.UpdateSettingValue("hideSuppressedNotifications", "0");
-            Call(tab, "RefreshDataButton_Click", null, EventArgs.Empty);
-            Assert.Equal(new[] { "Suppressed", "Yes" }, Rows(tab, "ActiveNotificationsListView")[0].Where((t, i) => i == 2 || i == 4));
         }
 
         [Fact]

@@ -200,6 +200,7 @@ namespace Settings.Tests
                     }),
                     ("MessageBoxForm", f => { message = Ui.MessageText(f); f.Close(); }),
                     ("EnterLicense", f => Ui.Click(f, "LicenseCancelButton")));
+                Ui.Find<TabControl>(tab, "SettingsTabControl").SelectedTab = Ui.Find<TabPage>(tab, "AboutPage");
                 Ui.Click(tab, "EnterLicenseButton");
 
                 Assert.StartsWith("Invalid licensing information", message);
@@ -213,6 +214,7 @@ namespace Settings.Tests
             {
                 RemoteNotificationManagerSQLite store = Store();
                 File.Delete(SettingsFile);
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree("Software\\Remote Notification", false);
                 using (Microsoft.Win32.RegistryKey v1 = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\Remote Notification"))
                 {
                     foreach (string[] value in new[] { new[] { "ServiceEnabled", "True" }, new[] { "SenderName", "Old server" }, new[] { "SenderAddress", "old@example.org" },

@@ -33,13 +33,19 @@ namespace Settings.Tests
         static Ui()
         {
             Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "settings-tests-" + Guid.NewGuid().ToString("N"))).FullName;
-            File.WriteAllText("\\Remote Notification\\SMTPPresets.xml", "<SMTPPresets><version>1.0</version><preset name=\"Local\"><Hostname>127.0.0.1</Hostname><SMTPPort>18825</SMTPPort><UseSSL>false</UseSSL><UseAuth>false</UseAuth></preset></SMTPPresets>");
+            // the program folder (relative on Linux: ProgramFiles is empty) with its SMTP presets
+            File.WriteAllText(Directory.CreateDirectory("Remote Notification").FullName + "/SMTPPresets.xml", "<SMTPPresets><version>1.0</version><preset name=\"Local\"><Hostname>127.0.0.1</Hostname><SMTPPort>18825</SMTPPort><UseSSL>false</UseSSL><UseAuth>false</UseAuth></preset></SMTPPresets>");
+            // the server's IIS site lists, which the tab updates for its RSS feed
+            File.WriteAllText("C:\\inetpub\\remote\\WebSites.xml", "<webSites><webSiteList /></webSites>");
+            File.WriteAllText("C:\\inetpub\\home\\WebSites.xml", "<webSites><webSiteList /></webSites>");
             ManualResetEvent ready = new ManualResetEvent(false);
-            Thread thread = new Thread(() => { marshal = new Control(); marshal.CreateControl(); ready.Set(); Application.Run(); });
+            Control control = null;
+            Thread thread = new Thread(() => { control = new Control(); control.CreateControl(); ready.Set(); Application.Run(); });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            marshal = control;
         }
 
         public static string AppFolder { get { return "D:\\folders\\{00979F7B-36E8-4121-8B80-C399B161DFD9}"; } }
