@@ -206,7 +206,8 @@ namespace RemoteNotification.Service {
       if (notification.isSuppressed != 0 && !recipient.getsSuppressed)
         return false;
       foreach (string filter in remoteNotificationManager.GetAllFiltersByRecipient(recipient.id)) {
-        if (notification.textHeader.Contains(filter) || notification.textDescription.Contains(filter))
+        if (notification.textHeader.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0 ||
+            notification.textDescription.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0)
           return false;
       }
       if (recipient.notificationScheduleEnabled) {
@@ -274,16 +275,16 @@ namespace RemoteNotification.Service {
     }
 
     /// <summary>
-    /// Once a day, drops the message and notification history older than its number of days.
+    /// Once a day, drops the message and notification history older than settings.historyRetentionPeriod days.
     /// </summary>
     private void PurgeHistory() {
       if (DateTime.Parse(remoteNotificationManager.GetSettingValue("DateLastPurgedMessageHistory"), CultureInfo.InvariantCulture).Date != DateTime.Today) {
-        int purged = remoteNotificationManager.PurgeMessageHistory(int.Parse(remoteNotificationManager.GetSettingValue("PurgeMessageHistoryDays")));
+        int purged = remoteNotificationManager.PurgeMessageHistory(settings.historyRetentionPeriod);
         logger.Info("Purged {0} messages", purged);
         remoteNotificationManager.UpdateSettingValue("DateLastPurgedMessageHistory", DateTime.Now.ToString(CultureInfo.InvariantCulture));
       }
       if (DateTime.Parse(remoteNotificationManager.GetSettingValue("DateLastPurgedNotificationHistory"), CultureInfo.InvariantCulture).Date != DateTime.Today) {
-        int purged = remoteNotificationManager.PurgeNotificationHistory(int.Parse(remoteNotificationManager.GetSettingValue("PurgeNotificationHistoryDays")));
+        int purged = remoteNotificationManager.PurgeNotificationHistory(settings.historyRetentionPeriod);
         logger.Info("Purged {0} notifications", purged);
         remoteNotificationManager.UpdateSettingValue("DateLastPurgedNotificationHistory", DateTime.Now.ToString(CultureInfo.InvariantCulture));
       }

@@ -20,6 +20,7 @@ namespace Service.Tests
     // notifications file, the store and a local SMTP listener are what the tests set and read.
     public class ServiceFixture : IDisposable
     {
+        public const int RetentionDays = 10;
         public const string AppFolder = @"D:\folders\{00979F7B-36E8-4121-8B80-C399B161DFD9}";
         public readonly TestService Service = new TestService();
         public readonly SmtpListener Smtp = new SmtpListener(18603);
@@ -35,6 +36,7 @@ namespace Service.Tests
             settings.smtpSettings.SMTPHostname = "127.0.0.1";
             settings.smtpSettings.SMTPPortnumber = 18603;
             settings.smtpSettings.senderAddress = "server@test.example";
+            settings.historyRetentionPeriod = RetentionDays;
             settings.Save(AppFolder);
             Service.Start();
             Store = RemoteNotificationManagerSQLite.GetInstance(AppFolder + @"\RemoteNotificationDB.db");
@@ -165,7 +167,7 @@ namespace Service.Tests
         [Fact]
         public void ExcludeFilterAndQuietHoursHoldTheMessageBack()
         {
-            Add(RecipientType.Email, "filtered", true, true, new List<string> { "Disk 2" });
+            Add(RecipientType.Email, "filtered", true, true, new List<string> { "DISK 2" });
             Add(RecipientType.Email, "asleep", true, true, null, -1, 1);
             Add(RecipientType.Email, "awake", true, true, null, 1, 2);
             Host(Info("disk", WHS_Notification_Severity.WHS_ERROR));
@@ -238,23 +240,25 @@ namespace Service.Tests
         }
 
         [Fact]
-        public void PurgeRemovesOnlyRowsOlderThanTheirDays()
+        public void PurgeRemovesOnlyRowsOlderThanTheRetentionPeriod()
         {
             Recipient r = Add(RecipientType.Email, "admin", true, false);
-            foreach (int days in new[] { 6, 4 })
+            int older = ServiceFixture.RetentionDays + 1, newer = ServiceFixture.RetentionDays - 1;
+            foreach (int days in new[] { older, newer })
+            {
                 Store.AddMessageHistory(new MessageHistory("m" + days, "", "New", "", "Email", "WHS_ERROR", DateTime.Now.AddDays(-days), true, null, r.id, 0));
-            foreach (int days in new[] { 46, 44 })
                 Store.AddNotification(new Notification("n" + days, "WHS_SYSTEM", "WHS_ERROR", 0, "", "", DateTime.Now.AddDays(-days), DateTime.Now, true));
+            }
             Store.UpdateSettingValue("DateLastPurgedMessageHistory", DateTime.MinValue.ToString(CultureInfo.InvariantCulture));
             Store.UpdateSettingValue("DateLastPurgedNotificationHistory", DateTime.MinValue.ToString(CultureInfo.InvariantCulture));
             f.Service.Cycle();
 
             List<string> left = Store.GetMessageHistoryEntriesByDateDesc(-1).Select(m => m.message.subject)
                 .Concat(Store.GetNotificationHistoryByDateDesc(-1).Select(n => n.uniqueID)).ToList();
-            Assert.Contains("m4", left);
-            Assert.DoesNotContain("m6", left);
-            Assert.Contains("n44", left);
-            Assert.DoesNotContain("n46", left);
+            Assert.Contains("m" + newer, left);
+            Assert.DoesNotContain("m" + older, left);
+            Assert.Contains("n" + newer, left);
+            Assert.DoesNotContain("n" + older, left);
         }
 
         [Fact]
