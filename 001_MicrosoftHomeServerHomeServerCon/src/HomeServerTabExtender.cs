@@ -27,7 +27,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
         static String registrationURL = "http://www.product-site.example";
         static string dbFilename = "RemoteNotificationDB.db";
-        static string logPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Microsoft\\Windows Home Server\\logs\\";
+        internal static string logPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Microsoft\\Windows Home Server\\logs\\";
         static string helpLink = "http://www.product-site.example/documentation";
         LicensingManager licenseManager;
         int sortColumnActives = 0;
@@ -311,13 +311,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                     message = m.message.body.Replace("\r\n", " ").Replace("\n", " ");
                 }
                 // This runs one lookup per row.
-                Recipient recipient = remoteNotificationManager.GetRecipientByID(m.recipientId);
+                string recipient = GetRecipientName(m);
 
                 string[] subItems = { 
                     m.sendTime.ToString(),
                     m.message.type.ToString(),
                     friendlySeverity,
-                    recipient.FriendlyName,
+                    recipient,
                     m.recipientType,
                     m.isSuccess ? "Success" : "Failed",
                     message,
@@ -643,12 +643,10 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             {
                 return;
             }
-            Recipient recipient = remoteNotificationManager.GetRecipientByID(message.recipientId);
-
             // The message view relabels the shared details fields. ResetSelectedItemDetails
             // restores the original captions.
             SelectedItemTitleLabel.Text = "Recipient:";
-            SelectedItemTitleTextLabel.Text = recipient.FriendlyName;
+            SelectedItemTitleTextLabel.Text = GetRecipientName(message);
             if (message.isSuccess)
             {
                 SelectedItemDescriptionLabel.Text = "Message:";
@@ -678,6 +676,21 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             SelectedItemIDTextLabel.Text = message.isSuccess ? "Success" : "Failed";
 
             SetSelectedItemColors();
+        }
+
+        /// <summary>
+        /// The recipient's FriendlyName, or the address the history row stores once the recipient is deleted.
+        /// </summary>
+        private string GetRecipientName(MessageHistory message)
+        {
+            try
+            {
+                return remoteNotificationManager.GetRecipientByID(message.recipientId).FriendlyName;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return message.emailAddress;
+            }
         }
 
         private void MacClientListView_SelectedIndexChanged(object sender, EventArgs e)

@@ -10,6 +10,7 @@ namespace RemoteNotification.Common
     {
         public int id;
         public NotificationMessage message;
+        public string emailAddress;
         public string recipientType;
         public WHS_Notification_Severity severity;
         public DateTime sendTime;
@@ -33,6 +34,7 @@ namespace RemoteNotification.Common
             message = new NotificationMessage((MESSAGE_TYPE)Enum.Parse(typeof(MESSAGE_TYPE), messageType));
             message.subject = subject;
             message.body = body;
+            this.emailAddress = emailAddress;
             this.recipientType = recipientType;
             this.severity = (WHS_Notification_Severity)Enum.Parse(typeof(WHS_Notification_Severity), severity);
             this.sendTime = sendTime;

@@ -40,6 +40,8 @@ namespace ConsoleTab.Tests
             // The UI thread must not touch this class's statics while this constructor runs.
             ManualResetEvent ready = new ManualResetEvent(false);
             Control marshal = null;
+            // A tab's failure is printed, as the console does, instead of stopping the tests in an error dialog.
+            Application.ThreadException += (s, e) => Console.WriteLine(e.Exception);
             Thread thread = new Thread(() => { marshal = new Control(); marshal.CreateControl(); ready.Set(); Application.Run(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -156,19 +158,25 @@ namespace ConsoleTab.Tests
         public void HistoriesShowAtMostTheSetCountNewestFirst()
         {
             // As text, "1/5/2024" sorts before "12/20/2023": the lists order them as dates.
-            DateTime[] times = { new DateTime(2023, 12, 20, 9, 0, 0), new DateTime(2024, 1, 5, 9, 0, 0), new DateTime(2023, 11, 1, 9, 0, 0) };
-            store.AddRecipient(new Recipient(true, RecipientType.Email, "me", "example.org", true, true, false), null, DateTime.MinValue, DateTime.MinValue);
-            int recipient = store.GetAllActiveRecipients()[0].id;
+            DateTime[] times = { new DateTime(2023, 12, 20, 9, 0, 0), new DateTime(2024, 1, 5, 9, 0, 0), new DateTime(2023, 11, 1, 9, 0, 0), new DateTime(2023, 10, 1, 9, 0, 0) };
+            foreach (string user in new[] { "me", "gone" })
+                store.AddRecipient(new Recipient(true, RecipientType.Email, user, "example.org", true, true, false), null, DateTime.MinValue, DateTime.MinValue);
+            Recipient me = store.GetAllActiveRecipients().Single(r => r.username == "me"), gone = store.GetAllActiveRecipients().Single(r => r.username == "gone");
             for (int i = 0; i < times.Length; i++)
             {
                 Notify("h" + i, "WHS_WARNING", 0, "Event " + i, times[i]);
-                store.AddMessageHistory(new MessageHistory("Subject " + i, "Body " + i, "New", "me@example.org", "Email", "WHS_WARNING", times[i], true, null, recipient, 0));
+                store.AddMessageHistory(new MessageHistory("Subject " + i, "Body " + i, "New", "", "Email", "WHS_WARNING", times[i], true, null, (i == 0 ? gone : me).id, 0));
             }
-            store.UpdateSettingValue("numHistoryItemsDisplayed", "2");
+            // The history of a deleted recipient shows the address stored with it.
+            store.DeleteRecipient(gone);
+            store.UpdateSettingValue("numHistoryItemsDisplayed", "3");
 
             HomeServerTabExtender tab = Show();
-            Assert.Equal(new[] { "Event 1", "Event 0" }, Rows(tab, "NotificationHistoryListView").Select(r => r[3]));
-            Assert.Equal(new[] { "Body 1", "Body 0" }, Rows(tab, "MessageHistoryListView").Select(r => r[6]));
+            Assert.Equal(new[] { "Event 1", "Event 0", "Event 2" }, Rows(tab, "NotificationHistoryListView").Select(r => r[3]));
+            Assert.Equal(new[] { "Body 1 me@example.org", "Body 0 gone@example.org", "Body 2 me@example.org" }, Rows(tab, "MessageHistoryListView").Select(r => r[6] + " " + r[3]));
+            OnUi(() => Field<TabControl>(tab, "NotificationsTabControl").SelectedIndex = 2);
+            OnUi(() => Field<ListView>(tab, "MessageHistoryListView").Items[1].Selected = true);
+            Assert.Equal("gone@example.org", OnUi(() => Field<Control>(tab, "SelectedItemTitleTextLabel").Text));
         }
 
         [Fact]
