@@ -586,11 +586,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
         private void CreateDebugFileButton_Click(object sender, EventArgs e)
         {
-            string url = @"C:\Documents and Settings\All Users\Application Data\Microsoft\Windows Home Server\logs";
+            // The folder the logging setup writes its files to; where a backslash is no separator,
+            // the folder holding the files' whole names.
+            string url = Path.GetDirectoryName(Path.GetFullPath(HomeServerTabExtender.logPath + "RemoteNotification.log"));
             string destination = "software";
             try
             {
-                string archive = Util.CreateDebugFile(url, applicationFolder.Path, destination);
+                string archive = Util.CreateDebugFile(url, applicationFolder.Path + "\\", pfilesPath, destination);
                 // Reports the archive as a share path, for example \\SERVER\software\archive-name.
                 MessageBox.Show("Successfully created debug log file: \n \\\\" + System.Environment.MachineName + @"\" + destination + @"\" + archive);
             }

@@ -1373,9 +1373,10 @@ namespace RemoteNotification.Common
         /// </summary>
         /// <param name="logPath">Path to RemoteNotificationsService.log</param>
         /// <param name="appFolderPath">Path to ApplicationFolder</param>
+        /// <param name="pfilesPath">Path to the install folder holding SMTPPresets.xml</param>
         /// <param name="shareName">Name of network share, without letter or colon</param>
         /// <returns>Name of the file that was created</returns>
-		public static string CreateDebugFile(string logPath, string appFolderPath, string shareName)
+		public static string CreateDebugFile(string logPath, string appFolderPath, string pfilesPath, string shareName)
 		{
             Logger logger = NLog.LogManager.GetCurrentClassLogger();
 			// The zip name carries only the date, so a second run on the same day writes to the
@@ -1389,9 +1390,9 @@ namespace RemoteNotification.Common
 	            // Every *.log file directly in logPath is added without recursing, under a folder
 	            // named like the zip.
 	            zip.AddSelectedFiles(logFiles, logPath, dataFilePrefix, false);
-				// appFolderPath must end with a path separator because file names are appended
-				// directly. Adding a missing file throws.
-				zip.AddFile(appFolderPath + "SMTPPresets.xml", dataFilePrefix);
+				// appFolderPath and pfilesPath must end with a path separator because file names are
+				// appended directly. Adding a missing file throws.
+				zip.AddFile(pfilesPath + "SMTPPresets.xml", dataFilePrefix);
                 zip.AddFile(appFolderPath + "RNLicense.key", dataFilePrefix);
 				// The archive is saved through the local UNC path of the share, so shareName must
 				// be a share name, not a drive path.

@@ -146,10 +146,11 @@ namespace RemoteNotification.Tests
             Directory.CreateDirectory("logs");
             File.WriteAllText("logs/RemoteNotificationService.log", "log");
             File.WriteAllText("logs/notes.txt", "not a log");
-            File.WriteAllText(folder.Path + "\\SMTPPresets.xml", "<SMTPPresets />");
+            // SMTPPresets.xml lies in the install folder, where the settings tab keeps it.
+            File.WriteAllText(Directory.CreateDirectory("Remote Notification").FullName + "/SMTPPresets.xml", "<SMTPPresets />");
             Licence(0);
 
-            string name = Util.CreateDebugFile(Path.GetFullPath("logs"), folder.Path + "\\", "share");
+            string name = Util.CreateDebugFile(Path.GetFullPath("logs"), folder.Path + "\\", "Remote Notification/", "share");
             using (ZipFile zip = ZipFile.Read(@"\\localhost\share\" + name))
             {
                 string[] entries = zip.Select(e => e.FileName).OrderBy(e => e).ToArray();
