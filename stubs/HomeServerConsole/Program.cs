@@ -2,7 +2,8 @@
 // the add-ins beside it (HomeServerConsoleTab.NAME.dll, by file), shows each add-in's console tab
 // (Microsoft.HomeServer.HomeServerConsoleTab.NAME.HomeServerTabExtender) in its main window, and on
 // OpenSettings or its Settings button a Settings dialog with each add-in's settings tab
-// (…HomeServerSettingsExtender) and OK / Cancel / Apply. OpenUrl prints the address.
+// (…HomeServerSettingsExtender) and OK / Cancel / Apply. Help in the main window and in the dialog calls
+// GetHelp() of the shown tab. OpenUrl prints the address.
 // Run it from the data directory of the host stand-in:
 //   xvfb-run -a -s "-screen 0 1280x1024x24" mono PATH/HomeServerConsole.exe
 using System;
@@ -39,7 +40,10 @@ namespace HomeServerConsole
             ClientSize = new Size(1120, 720);
             Button settingsButton = new Button { Text = "Settings", Dock = DockStyle.Top };
             settingsButton.Click += (s, e) => OpenSettings(Guid.Empty);
+            Button helpButton = new Button { Text = "Help", Dock = DockStyle.Top };
+            helpButton.Click += (s, e) => { if (tabs.SelectedTab != null) ((IConsoleTab)tabs.SelectedTab.Tag).GetHelp(); };
             Controls.Add(tabs);
+            Controls.Add(helpButton);
             Controls.Add(settingsButton);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "HomeServerConsoleTab.*.dll"))
             {
@@ -48,7 +52,7 @@ namespace HomeServerConsole
                 IConsoleTab tab = (IConsoleTab)Create(addIn, "HomeServerTabExtender", tabs.DisplayRectangle.Size);
                 if (tab != null)
                 {
-                    TabPage page = new TabPage(tab.TabText);
+                    TabPage page = new TabPage(tab.TabText) { Tag = tab };
                     tab.TabControl.Dock = DockStyle.Fill;
                     page.Controls.Add(tab.TabControl);
                     tabs.TabPages.Add(page);
@@ -90,7 +94,7 @@ namespace HomeServerConsole
                         continue;
                     }
                     settingsTabs.Add(settingsTab);
-                    TabPage page = new TabPage(settingsTab.TabText);
+                    TabPage page = new TabPage(settingsTab.TabText) { Tag = settingsTab };
                     settingsTab.TabControl.Dock = DockStyle.Fill;
                     page.Controls.Add(settingsTab.TabControl);
                     pages.TabPages.Add(page);
@@ -103,9 +107,11 @@ namespace HomeServerConsole
                 applyButton = new Button { Text = "Apply", Enabled = false };
                 Button cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
                 Button okButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
+                Button helpButton = new Button { Text = "Help" };
                 applyButton.Click += (s, e) => { settingsTabs.ForEach(t => t.Commit()); applyButton.Enabled = false; };
                 okButton.Click += (s, e) => settingsTabs.ForEach(t => t.Commit());
-                buttons.Controls.AddRange(new Control[] { applyButton, cancelButton, okButton });
+                helpButton.Click += (s, e) => { if (pages.SelectedTab != null) ((ISettingsTab)pages.SelectedTab.Tag).GetHelp(); };
+                buttons.Controls.AddRange(new Control[] { helpButton, applyButton, cancelButton, okButton });
                 dialog.Controls.Add(pages);
                 dialog.Controls.Add(buttons);
                 dialog.AcceptButton = okButton;
