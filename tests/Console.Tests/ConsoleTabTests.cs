@@ -128,9 +128,16 @@ namespace ConsoleTab.Tests
             // The service stores the host's notification; then the host tells its sinks.
             Notify("n1", "WHS_ERROR", 0, "Backup failed", DateTime.Now);
             NotificationInfo raised = new NotificationInfo { UniqueID = "n1", Type = WHS_Notification_Type.WHS_SYSTEM, Severity = WHS_Notification_Severity.WHS_ERROR, textHeader = "Backup failed", textDescription = "Backup failed text" };
-            using (Stream file = File.Create(WHSInfoClass.NotificationsFile))
+            // The host stand-in reads the file each second; a write that meets that read is tried again.
+            for (int tries = 1; ; tries++)
             {
-                new XmlSerializer(typeof(NotificationInfo[])).Serialize(file, new[] { raised });
+                try
+                {
+                    using (Stream file = File.Create(WHSInfoClass.NotificationsFile))
+                        new XmlSerializer(typeof(NotificationInfo[])).Serialize(file, new[] { raised });
+                    break;
+                }
+                catch (IOException) when (tries < 20) { Thread.Sleep(50); }
             }
             for (int i = 0; i < 100 && Rows(tab, "ActiveNotificationsListView").Length == 0; i++)
             {

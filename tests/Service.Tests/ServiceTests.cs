@@ -119,10 +119,19 @@ namespace Service.Tests
             lock (f.Smtp.Mails) f.Smtp.Mails.Clear();
         }
 
+        // The host stand-in reads the file each second; a write that meets that read is tried again.
         static void Host(params NotificationInfo[] notifications)
         {
-            using (Stream s = File.Create(WHSInfoClass.NotificationsFile))
-                new XmlSerializer(typeof(NotificationInfo[])).Serialize(s, notifications);
+            for (int tries = 1; ; tries++)
+            {
+                try
+                {
+                    using (Stream s = File.Create(WHSInfoClass.NotificationsFile))
+                        new XmlSerializer(typeof(NotificationInfo[])).Serialize(s, notifications);
+                    return;
+                }
+                catch (IOException) when (tries < 20) { Thread.Sleep(50); }
+            }
         }
 
         static NotificationInfo Info(string id, WHS_Notification_Severity severity, string header = "Disk failed", string description = "Disk 2 failed") =>
