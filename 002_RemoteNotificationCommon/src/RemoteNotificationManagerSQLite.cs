@@ -22,9 +22,9 @@ namespace RemoteNotification.Common
         /// </summary>
         private RemoteNotificationManagerSQLite(string dbFileLocation)
         {
-            // Any failure while opening, creating or upgrading is logged and swallowed. The
-            // instance is still returned, and _sqLiteDB may be null or point at a partly upgraded
-            // database.
+            // Any failure while opening, creating or upgrading is logged and thrown again, so
+            // GetInstance keeps no instance with a missing or partly upgraded database and the
+            // next call tries anew.
             try
             {
                 Logger.Info("SQLite RemoteNotificationManager Strating...");
@@ -54,6 +54,7 @@ namespace RemoteNotification.Common
             catch (Exception ex)
             {
                 Logger.ErrorException("An err orccurred while creating the SQLite DB.", ex);
+                throw;
             }
         }
 
@@ -77,7 +78,7 @@ namespace RemoteNotification.Common
 
             if (currentRowCount > 1)
             {
-                sql = new SQLiteCommand("delete from Recipients where isDeleted = 0 and reportType = 'serverOnly' or reportType = 'clientOnly'");
+                sql = new SQLiteCommand("delete from Recipients where isDeleted = 0 and (reportType = 'serverOnly' or reportType = 'clientOnly')");
                 _sqLiteDB.ExecuteNonQuery(sql);
             }
 
@@ -161,7 +162,7 @@ namespace RemoteNotification.Common
 
         public int GetMessageHistoryCountForDay(DateTime date)
         {
-            const string sql = @"select count(*) from MessageHistory where sendTime = @date";
+            const string sql = @"select count(*) from MessageHistory where date(sendTime) = date(@date)";
             SQLiteCommand sqlCommand = new SQLiteCommand(sql);
 
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@date", DbType.DateTime, date));
@@ -279,7 +280,7 @@ namespace RemoteNotification.Common
 
         public int GetNotificationCountForDay(DateTime date)
         {
-            const string sql = @"select count(*) from Notifications where createTime = @date";
+            const string sql = @"select count(*) from Notifications where date(createTime) = date(@date)";
             SQLiteCommand sqlCommand = new SQLiteCommand(sql);
 
             sqlCommand.Parameters.Add(CreateSQLiteParameter("@date", DbType.DateTime, date));
@@ -1469,7 +1470,7 @@ namespace RemoteNotification.Common
             CreateSetting("numHistoryItemsDisplayed", "50");
             CreateSetting("hideSuppressedNotifications", "0");
             CreateSetting("reportsHideGoogleCharts", "0");
-            CreateSetting("systemStatisticsDiskGraphEnable", "false");
+            CreateSetting("systemStatisticsDiskGraphEnable", "true");
             CreateSetting("MacAlertsEnabled", "0");
             CreateSetting("clientWarnThreshold", "3");
             CreateSetting("clientErrorThreshold", "7");

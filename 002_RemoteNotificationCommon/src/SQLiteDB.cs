@@ -31,12 +31,13 @@ namespace RemoteNotification.Common
         }
 
         /// <summary>
-        /// Commits any open transaction but does not close the connection.
+        /// Commits any open transaction and closes the connection.
         /// </summary>
         public void Dispose()
         {
             logger.Debug("disposing SQLiteDB");
             EndTransaction();
+            this.sqLite.Close();
         }
         
         /// <summary>

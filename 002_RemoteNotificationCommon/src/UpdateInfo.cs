@@ -80,19 +80,17 @@ namespace RemoteNotification.Common
                     // DTDs or entities.
                     doc.XmlResolver = null;
                     doc.LoadXml(updateInfo);
-                    // Only the first updates element is used; if none exists this is null and the
-                    // following access throws a NullReferenceException, which is not among the
-                    // caught types.
-                    XmlNode nodeList = doc.GetElementsByTagName("updates")[0];
+                    // Only the first updates element is used; if none exists an empty one stands
+                    // in, so no update is found.
+                    XmlNode nodeList = doc.GetElementsByTagName("updates")[0] ?? doc.CreateElement("updates");
 
                     System.Collections.IEnumerator ienum = nodeList.ChildNodes.GetEnumerator();
                     while (ienum.MoveNext())
                     {
                         XmlNode update = (XmlNode)ienum.Current;
                         // The first child whose name attribute equals this product's name is used;
-                        // a child without that attribute throws, since Attributes["name"] is then
-                        // null.
-                        if (update.Attributes["name"].Value == name)
+                        // a comment or a child without that attribute is passed over.
+                        if (update.Attributes?["name"]?.Value == name)
                         {
                             logger.Debug("Found xml node for our Update");
                             foreach (XmlNode item in update.ChildNodes)

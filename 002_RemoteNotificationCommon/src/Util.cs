@@ -137,7 +137,8 @@ namespace RemoteNotification.Common
 
 			//Remove references to discovery
 			XmlNode list = doc.GetElementsByTagName("webSiteList")[0];
-			var v = list.ChildNodes.GetEnumerator();
+			// A copy of the children: removing a node ends an enumeration of the live list.
+			var v = new List<XmlNode>(System.Linq.Enumerable.Cast<XmlNode>(list.ChildNodes)).GetEnumerator();
 			while (v.MoveNext())
 			{
 				XmlNode n = (XmlNode)v.Current;
@@ -849,7 +850,7 @@ namespace RemoteNotification.Common
             string[] colors;
 
             //HTML Usage Graphs
-			if (remoteNotificationManager.GetSettingValue("systemStatisticsDiskGraphEnable") != "true")
+			if (remoteNotificationManager.GetSettingValue("systemStatisticsDiskGraphEnable") == "true")
 			{
 				builder.AppendLine("<tr><td colspan=\"3\"><table cellspacing=\"1\" cellpadding=\"0\" border=\"0\">");
 
@@ -1316,8 +1317,10 @@ namespace RemoteNotification.Common
                 {
                     // A subkey that cannot be read is logged and skipped, so one bad entry does
                     // not empty the list.
-                    RegistryKey k = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WHS\Services\Client\General\0\" + key);
-                    ret.Add((string)k.GetValue("DisplayName"), (string)k.GetValue("HomepageUrl"));
+                    using (RegistryKey k = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WHS\Services\Client\General\0\" + key))
+                    {
+                        ret.Add((string)k.GetValue("DisplayName"), (string)k.GetValue("HomepageUrl"));
+                    }
                 }
                 catch (Exception e)
                 {
@@ -1335,8 +1338,10 @@ namespace RemoteNotification.Common
 			string[] subKeys = new string[0];
 			try
 			{
-				RegistryKey k2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WHS\Services\Client\General\0\");
-				subKeys = k2.GetSubKeyNames();
+				using (RegistryKey k2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\WHS\Services\Client\General\0\"))
+				{
+					subKeys = k2.GetSubKeyNames();
+				}
 			}
 			catch (Exception e)
 			{

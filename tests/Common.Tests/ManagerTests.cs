@@ -128,6 +128,21 @@ public class ManagerTests
     }
 
     [Fact]
+    public void DayCountsCountEveryRowOfThatDay()
+    {
+        Recipient r = AddEmailRecipient("fay");
+        DateTime day = new DateTime(2031, 6, 15);
+        foreach (int hour in new[] { 9, 17 })
+        {
+            M.AddNotification(new Notification(Guid.NewGuid().ToString(), "WHS_SYSTEM", "WHS_INFO", 0, "h", "d", day.AddHours(hour), DateTime.MinValue, false));
+            M.AddMessageHistory(new MessageHistory(new NotificationMessage(MESSAGE_TYPE.New) { subject = "s", body = "b" }, r.id) { sendTime = day.AddHours(hour) });
+        }
+
+        Assert.Equal(2, M.GetNotificationCountForDay(day.AddHours(12)));
+        Assert.Equal(2, M.GetMessageHistoryCountForDay(day.AddHours(12)));
+    }
+
+    [Fact]
     public void ClientStatusIsReplacedByClientIDWithPlainUpperCaseHostName()
     {
         DateTime backup = new DateTime(2024, 3, 2, 3, 0, 0), warning = new DateTime(2024, 3, 1, 3, 0, 0);
@@ -204,6 +219,21 @@ public class ManagerTests
         }
     }
 
+    [Fact]
+    public void FailedOpenIsThrownAndTheNextCallOpensAnew()
+    {
+        AppDomain domain = AppDomain.CreateDomain("open", null, AppDomain.CurrentDomain.SetupInformation);
+        try
+        {
+            Upgrader opener = (Upgrader)domain.CreateInstanceAndUnwrap(typeof(Upgrader).Assembly.FullName, typeof(Upgrader).FullName);
+            Assert.Equal("thrown 1.5.2.1", opener.OpenAfterAFailure(Path.Combine(TempDir(), "missing", "RemoteNotificationDB.db"), Path.Combine(TempDir(), "RemoteNotificationDB.db")));
+        }
+        finally
+        {
+            AppDomain.Unload(domain);
+        }
+    }
+
     public class Upgrader : MarshalByRefObject
     {
         public string[] Upgrade(string dbFile)
@@ -214,6 +244,13 @@ public class ManagerTests
             m.DeleteAllExcludedRecipients(9);
             return new[] { m.GetSettingValue("SchemaVersion"), r.EmailAddress + " " + r.reportType + " " + r.pushType,
                 m.GetNotifiedRecipientIDs(9).Count == 0 ? "excluded" : "kept", m.GetSettingValue("numHistoryItemsDisplayed") };
+        }
+
+        public string OpenAfterAFailure(string badFile, string dbFile)
+        {
+            string first = "returned";
+            try { RemoteNotificationManagerSQLite.GetInstance(badFile); } catch (Exception) { first = "thrown"; }
+            return first + " " + RemoteNotificationManagerSQLite.GetInstance(dbFile).GetSettingValue("SchemaVersion");
         }
     }
 }
