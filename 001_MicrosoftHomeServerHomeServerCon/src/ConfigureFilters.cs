@@ -126,6 +126,10 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                 this.filters.Remove(removeFilter);
                 logger.Debug("Removed filter {0}", removeFilter);
             }
+            else
+            {
+                return;
+            }
 
             this.isChanged = true;
             this.ConfigureFiltersSaveButton.Enabled = true;

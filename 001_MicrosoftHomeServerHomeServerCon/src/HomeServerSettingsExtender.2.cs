@@ -54,11 +54,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                             // The order matters: migration reads the v1 registry key, and
                             // CleanUpV1 deletes it, so cleanup must come second. firstLoad is
                             // cleared and saved only on a successful migration.
-                            MigrateFromV1();
-                            CleanUpV1();
-                            settings.firstLoad = false;
-                            settings.Save(applicationFolder.Path);
-                            logger.Info("Successfully migrated from V1");
+                            if (MigrateFromV1())
+                            {
+                                CleanUpV1();
+                                settings.firstLoad = false;
+                                settings.Save(applicationFolder.Path);
+                                logger.Info("Successfully migrated from V1");
+                            }
                         }
                         else
                         {
@@ -222,7 +224,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
 
         }
 
-        private void MigrateFromV1()
+        private bool MigrateFromV1()
         {
             logger.Info("Migrating from V1");
             Microsoft.Win32.RegistryKey rKey = null;
@@ -232,12 +234,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                 rKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Remote Notification");
                 if (rKey == null)
                 {
-                    return;
+                    return false;
                 }
 
                 // Every value read here is parsed without a null check, so a missing v1 value
-                // throws and the catch below logs it. Settings fields assigned before the failing
-                // line keep their migrated values.
+                // throws and the catch below logs it and returns false: the caller then keeps the
+                // v1 data. Settings fields assigned before the failing line keep their migrated values.
                 settings.serviceEnabled = bool.Parse(rKey.GetValue("ServiceEnabled").ToString());
                 settings.smtpSettings.senderName = (String)rKey.GetValue("SenderName");
                 settings.smtpSettings.senderAddress = (String)rKey.GetValue("SenderAddress");
@@ -266,11 +268,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                 {
                     rKey.Close();
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 logger.ErrorException("Exception while migrating from V1", ex);
-                
+                return false;
             }
             finally
             {
@@ -298,11 +301,14 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                     // value is absent or unparsable, lastUpdate stays at DateTime.MinValue and
                     // nothing is recreated.
                     lastUpdate = DateTime.Parse(rKey.GetValue("1001").ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                    rKey.Close();
                 }
                 catch (Exception ex)
                 {
                     logger.ErrorException("Error saving reg key during v1 Cleanup: ", ex);
+                }
+                finally
+                {
+                    rKey.Close();
                 }
             }
             try
@@ -450,8 +456,9 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                     logger.Info("SMTP Presets file is up to date");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.WarnException("Error downloading SMTPPresets.xml: ", ex);
                 if (displayMessageBox)
                 {
                     MessageBox.Show("There was a problem downloading the SMTP presets file, please try again later.");
@@ -531,8 +538,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
         {
             try
             {
-                // A non-numeric port is replaced with "25". That assignment raises TextChanged
-                // again, and this time the value parses.
+                // A port that is not a number, or too large for one, is replaced with "25". That
+                // assignment raises TextChanged again, and this time the value parses.
                 if (settings.smtpSettings.SMTPPortnumber != int.Parse(this.SMTPPortTextbox.Text) && !startupMode)
                 {
                     this.guiChanged = true;
@@ -540,6 +547,10 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                 }
             }
             catch (FormatException)
+            {
+                this.SMTPPortTextbox.Text = "25";
+            }
+            catch (OverflowException)
             {
                 this.SMTPPortTextbox.Text = "25";
             }
@@ -716,6 +727,7 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
                             childEntry.CommitChanges();
                             logger.Debug("Updating complete");
                         }
+                        childEntry.Dispose();
                     }
                 }
             }

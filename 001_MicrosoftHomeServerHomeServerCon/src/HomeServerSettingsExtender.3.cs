@@ -361,13 +361,14 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             settings.notificationWindow = (int)NotificationWindowNumericUpDown.Value;
             settings.cleanOnUninstall = DeleteEverythingCheckBox.Checked;
             settings.useDebug = LogOutputCheckBox.Checked;
-            // Needs a preset to be selected. Items[-1] throws when SelectedIndex is -1.
-            settings.SMTPselectedPreset = SMTPPresetsComboBox.Items[SMTPPresetsComboBox.SelectedIndex].ToString();
+            // The selected preset's name; with no presets loaded (no file, no download) nothing is
+            // selected and the name is empty.
+            settings.SMTPselectedPreset = SMTPPresetsComboBox.Text;
             settings.smtpSettings.senderName = SenderNameTextBox.Text;
             settings.smtpSettings.senderAddress = SenderEmailTextBox.Text;
             settings.smtpSettings.SMTPHostname = SMTPHostTextbox.Text;
-            // int.Parse throws on text that isn't a whole number. ValidateSendStatus only checks
-            // that the port field is not empty.
+            // The port box's TextChanged handler puts "25" in place of text that int.Parse
+            // refuses, so this parses. ValidateSendStatus only checks that the field is not empty.
             settings.smtpSettings.SMTPPortnumber = int.Parse(SMTPPortTextbox.Text);
             settings.smtpSettings.useSMTPSSL = SMTPUseSSLCheckbox.Checked;
             settings.smtpSettings.useSMTPAuth = SMTPUseAuthCheckbox.Checked;
@@ -529,14 +530,16 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             {
                 // The service is looked up by this display name. Any lookup failure is logged and
                 // treated as not running.
-                System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service");
-                if (service.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                using (System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service"))
                 {
-                    return true;
-                }
-                else
-                {
-                    return false;
+                    if (service.Status == System.ServiceProcess.ServiceControllerStatus.Running)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
                 }
             }
             catch (Exception ex)
@@ -554,11 +557,13 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             {
                 try
                 {
-                    System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service");
-                    service.Start();
-                    // Blocks the UI thread for up to 10 seconds. If the service doesn't reach
-                    // Running in time, WaitForStatus throws, and the catch below only logs it.
-                    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, new System.TimeSpan(0, 0, 10));
+                    using (System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service"))
+                    {
+                        service.Start();
+                        // Blocks the UI thread for up to 10 seconds. If the service doesn't reach
+                        // Running in time, WaitForStatus throws, and the catch below only logs it.
+                        service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, new System.TimeSpan(0, 0, 10));
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -569,10 +574,12 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             {
                 try
                 {
-                    System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service");
-                    service.Stop();
-                    // Same 10 second limit, this time waiting for Stopped.
-                    service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, new System.TimeSpan(0, 0, 10));
+                    using (System.ServiceProcess.ServiceController service = new System.ServiceProcess.ServiceController("Remote Notification Service"))
+                    {
+                        service.Stop();
+                        // Same 10 second limit, this time waiting for Stopped.
+                        service.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Stopped, new System.TimeSpan(0, 0, 10));
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -556,6 +556,8 @@ namespace Microsoft.HomeServer.HomeServerConsoleTab.RemoteNotification
             // set up a filesystemwatcher to determine when the settings file has changed
             settingsWatcher = new FileSystemWatcher(applicationFolder.Path);
             settingsWatcher.Filter = "Settings.xml";
+            // Changes are reported on the tab's UI thread, which the handler's controls belong to.
+            settingsWatcher.SynchronizingObject = this;
             settingsWatcher.Changed += new FileSystemEventHandler(settingsWatcher_Changed);
             settingsWatcher.EnableRaisingEvents = true;
 

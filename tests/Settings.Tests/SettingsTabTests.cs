@@ -31,7 +31,11 @@ namespace Settings.Tests
             {
                 File.Delete(SettingsFile);
                 Services services = new Services();
-                HomeServerSettingsExtender tab = Ui.Show(services);
+                // no presets: the program folder holds none and the update site does not answer
+                File.Move("Remote Notification/SMTPPresets.xml", "SMTPPresets.xml.away");
+                HomeServerSettingsExtender tab;
+                try { tab = Ui.Show(services); }
+                finally { File.Move("SMTPPresets.xml.away", "Remote Notification/SMTPPresets.xml"); }
                 Assert.False(tab.Commit());
                 Assert.False(File.Exists(SettingsFile));
 
@@ -39,6 +43,14 @@ namespace Settings.Tests
                 Assert.True(services.applyEnabled);
                 Assert.True(tab.Commit());
                 Assert.Equal("Home server", global::RemoteNotification.Common.Settings.Load(Ui.AppFolder).smtpSettings.senderName);
+
+                // a port too large for a number is put back to 25, and Apply saves that
+                TextBox port = Ui.Find<TextBox>(tab, "SMTPPortTextbox");
+                port.Text = "2525";
+                port.Text = "99999999999";
+                Assert.Equal("25", port.Text);
+                Assert.True(tab.Commit());
+                Assert.Equal(25, global::RemoteNotification.Common.Settings.Load(Ui.AppFolder).smtpSettings.SMTPPortnumber);
             });
         }
 
