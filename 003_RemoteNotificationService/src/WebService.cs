@@ -79,6 +79,7 @@ namespace RemoteNotification.Service {
 
       } catch (Exception e) {
         logger.ErrorException("Web Service error in Post Status: ", e);
+        throw;
       }
     }
 
@@ -96,9 +97,8 @@ namespace RemoteNotification.Service {
       {
         using (XmlWriter writer = xmlDoc.CreateNavigator().AppendChild())  {
           writer.WriteStartElement("HomeServerHealth");
-          // The "u" format gives a sortable local time ending in Z, though DateTime.Now is not
-          // converted to UTC first.
-          writer.WriteAttributeString("LastUpdated", DateTime.Now.ToString("u"));
+          // The "u" format gives a sortable time ending in Z, so the time written is UTC.
+          writer.WriteAttributeString("LastUpdated", DateTime.UtcNow.ToString("u"));
           writer.WriteAttributeString("SchemaVersion", "1.0");
 
           writer.WriteStartElement("Notifications");
@@ -133,7 +133,7 @@ namespace RemoteNotification.Service {
       {
         using (XmlWriter writer = xmlDoc.CreateNavigator().AppendChild()) {
           writer.WriteStartElement("HomeServerHealth");
-          writer.WriteAttributeString("LastUpdated", DateTime.Now.ToString("u"));
+          writer.WriteAttributeString("LastUpdated", DateTime.UtcNow.ToString("u"));
           writer.WriteAttributeString("SchemaVersion", "1.0");
 
           writer.WriteStartElement("Notifications");
