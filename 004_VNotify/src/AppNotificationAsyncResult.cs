@@ -108,9 +108,13 @@ namespace VNotify
                 // If the operation isn't done, wait for it
                 AsyncWaitHandle.WaitOne();
                 // Closing the handle and clearing the field means a second EndInvoke skips the
-                // wait, because IsCompleted is already true.
-                AsyncWaitHandle.Close();
-                completedSignal = null;
+                // wait, because IsCompleted is already true. The lock keeps RegisterCompleted from
+                // setting the handle while it is closed.
+                lock (this)
+                {
+                    AsyncWaitHandle.Close();
+                    completedSignal = null;
+                }
             }
             // Operation is done: if an exception occured, throw it
             if (failException != null)
@@ -147,9 +151,12 @@ namespace VNotify
                 asyncCallbackRef(this);
             }
 
-            if (completedSignal != null)
+            lock (this)
             {
-                completedSignal.Set();
+                if (completedSignal != null)
+                {
+                    completedSignal.Set();
+                }
             }
         }
     }
